@@ -421,6 +421,7 @@ namespace ETBBTReserveGUI {
 
 				if (Configuration.WatchingEpgDataCap_Bon.IsWatching) {
 					this.epgDataCapBonWatcher = new ProcessWatcher();
+					epgDataCapBonWatcher.Started += new EventHandler<ProcessEventArgs>(OpenInvisibleWindow);
 					epgDataCapBonWatcher.AddWatchProcessByFileName(Configuration.WatchingEpgDataCap_Bon.ExePath);
 					epgDataCapBonWatcher.Start();
 				}
