@@ -16,10 +16,9 @@ namespace ETBBTReserve.Tests
             using (TestFiles files = new TestFiles())
             using (ProcessWatcher watcher = new ProcessWatcher())
             {
-                // a native program named like EpgDataCap_Bon
+                // a native program named like EpgDataCap_Bon (File.Copy keeps its mode)
                 string exePath = Path.Combine(files.Dir, "EpgDataCap_Bon.exe");
                 File.Copy("/bin/sleep", exePath);
-                Process.Start("chmod", "+x " + exePath).WaitForExit();
                 List<int> fired = new List<int>();
                 watcher.Started += delegate(object sender, ProcessEventArgs args) { lock (fired) fired.Add(args.FiredProcess.PId); };
                 watcher.AddWatchProcessByFileName(exePath);
