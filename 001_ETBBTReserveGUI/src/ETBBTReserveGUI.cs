@@ -214,7 +214,7 @@ namespace ETBBTReserveGUI {
 		private void btnSchedulePathSelectDialogOpen_Click(Object sender, EventArgs e) {
 			// 対象ファイルをユーザに選択させるダイアログを表示し、その結果がOKであれば
 			if (ShowOpenFileDialog(Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.GUI.Properties.Resources.FILE_FILTER_SCHEDULEINI,
-					Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.GUI.Properties.Resources.FILE_NAME_SCHEDULEINI, this.txtBxSchedulePath.Text) == DialogResult.OK) {
+					Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.GUI.Properties.Resources.FILE_NAME_SCHEDULEINI, this.txtBxSchedulePath.Text.Length > 0 ? Path.GetDirectoryName(this.txtBxSchedulePath.Text) : "") == DialogResult.OK) {
 				// 選択された場所をテキストボックスに設定
 				this.txtBxSchedulePath.Text = openFileDialog.FileName;
 			}
@@ -225,7 +225,7 @@ namespace ETBBTReserveGUI {
 		private void btnProgramPathSelectDialogOpen_Click(Object sender, EventArgs e) {
 			// 対象ファイルをユーザに選択させるダイアログを表示し、その結果がOKであれば
 			if (ShowOpenFileDialog(Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.GUI.Properties.Resources.FILE_FILTER_PROGRAMTXT,
-					Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.GUI.Properties.Resources.FILE_NAME_PROGRAMTXT, this.txtBxProgramPath.Text) == DialogResult.OK) {
+					Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.GUI.Properties.Resources.FILE_NAME_PROGRAMTXT, this.txtBxProgramPath.Text.Length > 0 ? Path.GetDirectoryName(this.txtBxProgramPath.Text) : "") == DialogResult.OK) {
 				// 選択された場所をテキストボックスに設定
 				this.txtBxProgramPath.Text = openFileDialog.FileName;
 			}
@@ -433,10 +433,10 @@ namespace ETBBTReserveGUI {
 						ScheduleCount = Configuration.SystemTimeChanged.SchedulingCount,
 						TippingPoitMinutes = Configuration.SystemTimeChanged.ThresholdMin
 					};
-					// This handler runs Reserve on the watcher's own thread with the shared
-					// Configuration object, not through the thread pool.
+					// This handler runs Reserve on the watcher's own thread, not through the thread
+					// pool, with the settings that Run was given; the controls are not read there.
 					this.systemTimeChangingWatcher.Changed += delegate(Object sender, SystemTimeChangingEventArgs args) {
-						Reserve(Configuration);
+						Reserve(conf);
 					};
 					this.systemTimeChangingWatcher.Start();
 				}
@@ -457,7 +457,7 @@ namespace ETBBTReserveGUI {
 		}
 
 		private Process CreateProcess(ProcessEventArgs args) {
-			return Process.Start("InvisibleWindow.exe", args.FiredProcess.PId + " " + Configuration.WatchingEpgDataCap_Bon.ExitTimeOnProcessTerminated);
+			return Process.Start("InvisibleWindow.exe", args.FiredProcess.PId + " " + ((GuiConfigurationBean)conf).WatchingEpgDataCap_Bon.ExitTimeOnProcessTerminated);
 		}
 
 		/// <summary>
@@ -509,9 +509,9 @@ namespace ETBBTReserveGUI {
 			// with the configuration captured when it was queued.
 			lock (SyncObject) {
 				Logger.Info(Resources.LOG_INFO_RESERVING);
-				// Invoke blocks until the UI thread runs the delegate. While this thread holds
-				// SyncObject, the UI thread must not be waiting on that lock.
-				this.Invoke((MethodInvoker)(delegate() {
+				// BeginInvoke does not wait for the UI thread, because while this thread holds
+				// SyncObject the UI thread may be waiting on that lock in Stop.
+				this.BeginInvoke((MethodInvoker)(delegate() {
 					this.NowReserving = true;
 					this.tsMessageLabel.Text = String.Format(Resources.MSG_RESERVING, DateTime.Now);
 					this.Refresh();
@@ -530,16 +530,16 @@ namespace ETBBTReserveGUI {
 					catch (Exception ex) {
 						sucess = false;
 						Logger.Error(String.Format(Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.GUI.Properties.Resources.LOG_ERROR_RETRY, cnt + 1, ex.Message));
-						// GUIでのメッセージ表示用
-						this.Invoke((MethodInvoker)(delegate() {
-							this.tsMessageLabel.Text = String.Format(Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.GUI.Properties.Resources.MSG_RETRY, DateTime.Now, cnt + 1, ex.Message);
+						// GUIでのメッセージ表示用(cntが進む前に組み立てる)
+						String retryMessage = String.Format(Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.GUI.Properties.Resources.MSG_RETRY, DateTime.Now, cnt + 1, ex.Message);
+						this.BeginInvoke((MethodInvoker)(delegate() {
+							this.tsMessageLabel.Text = retryMessage;
 							this.Refresh();
 						}));
-						// On the fifth failure the exception leaves the loop and the method.
-						// NowReserving then stays true, and a pool thread ends with an unhandled
-						// exception.
+						// On the fifth failure the retries end; the failure message stays on the
+						// status bar and NowReserving is still reset below.
 						if (cnt == 4) {
-							throw new ApplicationException("リトライに失敗。", ex);
+							break;
 						}
 						Thread.Sleep(500);
 					}
@@ -549,10 +549,14 @@ namespace ETBBTReserveGUI {
 						cnt++;
 					}
 				}
-				Logger.Info(Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.GUI.Properties.Resources.LOG_INFO_RESERVED);
-				this.Invoke((MethodInvoker)(delegate() {
+				if (sucess) {
+					Logger.Info(Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.GUI.Properties.Resources.LOG_INFO_RESERVED);
+				}
+				this.BeginInvoke((MethodInvoker)(delegate() {
 					this.NowReserving = false;
-					this.tsMessageLabel.Text = String.Format(Resources.MSG_RESERVED, DateTime.Now);
+					if (sucess) {
+						this.tsMessageLabel.Text = String.Format(Resources.MSG_RESERVED, DateTime.Now);
+					}
 					this.Refresh();
 				}));
 				if (ActFormClosingEvent) {

@@ -33,9 +33,8 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.Lib
         {
             get
             {
-                // This returns the same start date and time; the total recording time field is not
-                // added here.
-                return DateTime.ParseExact(No1_StrDate + " " + No2_StrStartTime, DATETIME_FORMAT, null);
+                // The start date and time plus the total recording time, which is in seconds.
+                return DateTime.ParseExact(No1_StrDate + " " + No2_StrStartTime, DATETIME_FORMAT, null).AddSeconds(Int32.Parse(No3_StrTotalRecTime));
             }
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.Lib;
+using Net.SeldeVex.Multimedia.Capture.Bon.Util.RecScheduleToBTReserve.Lib;
 using Xunit;
 
 namespace ETBBTReserve.Tests
@@ -24,6 +25,8 @@ namespace ETBBTReserve.Tests
 
                 Assert.Equal("[Schedule]\r\n1=2026/12/20 08:50:00,ドリフターズ特別番組\r\n2=2026/12/21 23:55:00,深夜アニメ\r\n",
                     File.ReadAllText(files.ScheduleIni, TestFiles.ShiftJis).Replace(Environment.NewLine, "\r\n"));
+                // a recording ends its total recording time (seconds) after its start
+                Assert.Equal(new DateTime(2026, 12, 20, 9, 30, 0), new EpgTimerProgramParser().Parse(files.ProgramTxt)[0].EndDateTime);
             }
         }
 
