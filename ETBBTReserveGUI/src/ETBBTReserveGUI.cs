@@ -104,7 +104,7 @@ namespace ETBBTReserveGUI {
 			// （デザイナからの呪文）
 			InitializeComponent();
 
-			this.Icon = Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.GUI.Properties.Resources.niRunning;
+			this.Icon = Resources.niRunning;
 			this.isCyclic = isCyclic;
 			// 設定ファイルが存在しなければ新規作成、存在すれば読込
 			LoadConfigurationData();
@@ -140,8 +140,8 @@ namespace ETBBTReserveGUI {
 				this.btnWatchStart.Enabled = !value;
 				this.btnWatchSuspend.Enabled = value;
 				this.chkbxIsDebug.Enabled = !value;
-				this.tsStatusLabel.Text = value ? Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.GUI.Properties.Resources.STATUS_START : Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.GUI.Properties.Resources.STATUS_SUSPEND;
-				this.niTaskTray.Icon = value ? Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.GUI.Properties.Resources.niRunning : Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.GUI.Properties.Resources.niSuspend;
+				this.tsStatusLabel.Text = value ? Resources.STATUS_START : Resources.STATUS_SUSPEND;
+				this.niTaskTray.Icon = value ? Resources.niRunning : Resources.niSuspend;
 				groupBootTimerConfig.Enabled = !value;
 				groupEpgTimerConfig.Enabled = !value;
 				this.tsMenuItemContext_Start.Enabled = !value;
@@ -213,8 +213,8 @@ namespace ETBBTReserveGUI {
 		/// </summary>    
 		private void btnSchedulePathSelectDialogOpen_Click(Object sender, EventArgs e) {
 			// 対象ファイルをユーザに選択させるダイアログを表示し、その結果がOKであれば
-			if (ShowOpenFileDialog(Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.GUI.Properties.Resources.FILE_FILTER_SCHEDULEINI,
-					Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.GUI.Properties.Resources.FILE_NAME_SCHEDULEINI, this.txtBxSchedulePath.Text.Length > 0 ? Path.GetDirectoryName(this.txtBxSchedulePath.Text) : "") == DialogResult.OK) {
+			if (ShowOpenFileDialog(Resources.FILE_FILTER_SCHEDULEINI,
+					Resources.FILE_NAME_SCHEDULEINI, this.txtBxSchedulePath.Text.Length > 0 ? Path.GetDirectoryName(this.txtBxSchedulePath.Text) : "") == DialogResult.OK) {
 				// 選択された場所をテキストボックスに設定
 				this.txtBxSchedulePath.Text = openFileDialog.FileName;
 			}
@@ -224,8 +224,8 @@ namespace ETBBTReserveGUI {
 		/// </summary>    
 		private void btnProgramPathSelectDialogOpen_Click(Object sender, EventArgs e) {
 			// 対象ファイルをユーザに選択させるダイアログを表示し、その結果がOKであれば
-			if (ShowOpenFileDialog(Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.GUI.Properties.Resources.FILE_FILTER_PROGRAMTXT,
-					Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.GUI.Properties.Resources.FILE_NAME_PROGRAMTXT, this.txtBxProgramPath.Text.Length > 0 ? Path.GetDirectoryName(this.txtBxProgramPath.Text) : "") == DialogResult.OK) {
+			if (ShowOpenFileDialog(Resources.FILE_FILTER_PROGRAMTXT,
+					Resources.FILE_NAME_PROGRAMTXT, this.txtBxProgramPath.Text.Length > 0 ? Path.GetDirectoryName(this.txtBxProgramPath.Text) : "") == DialogResult.OK) {
 				// 選択された場所をテキストボックスに設定
 				this.txtBxProgramPath.Text = openFileDialog.FileName;
 			}
@@ -244,7 +244,7 @@ namespace ETBBTReserveGUI {
 			String checkMessage = "";
 			if (!ConfigurationManager.Check(Configuration, ref checkMessage)) {
 				MessageBox.Show(checkMessage,
-					Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.GUI.Properties.Resources.MSG_TITLE_DEFAULT,
+					Resources.MSG_TITLE_DEFAULT,
 					MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
 			}
@@ -259,7 +259,7 @@ namespace ETBBTReserveGUI {
 		/// フォーム終了処理前のイベントハンドラ
 		/// </summary>
 		private void ETBBTReserveGUI_FormClosing(Object sender, FormClosingEventArgs e) {
-			tsStatusLabel.Text = Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.GUI.Properties.Resources.STATUS_CLOSING;
+			tsStatusLabel.Text = Resources.STATUS_CLOSING;
 			this.Refresh();
 			// Closing is refused while a reservation is in progress; ActFormClosingEvent makes
 			// Reserve call Close again once it finishes, so the window closes after the write
@@ -369,15 +369,15 @@ namespace ETBBTReserveGUI {
 			// appended. A null result is treated as "no settings yet" and replaced with defaults.
 			GuiConfigurationBean conf = (GuiConfigurationBean)ConfigurationManager.DeserializeFromXml(Application.ExecutablePath+".setting.xml", typeof(GuiConfigurationBean));
 			if (conf == null) {
-				Logger.Info(Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.GUI.Properties.Resources.LOG_INFO_CONFIG_NOTFOUND);
+				Logger.Info(Resources.LOG_INFO_CONFIG_NOTFOUND);
 				conf = new GuiConfigurationBean();
 			}
 			else {
-				Logger.Info(Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.GUI.Properties.Resources.LOG_INFO_CONFIG_LOADED);
+				Logger.Info(Resources.LOG_INFO_CONFIG_LOADED);
 			}
 			Configuration = conf;
 			((Hierarchy)Logger.Logger.Repository).Root.Level = conf.DebugMode ? Level.All : Level.Info;
-			Logger.Info(Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.GUI.Properties.Resources.LOG_INFO_DEBUG_MODE + conf.DebugMode);
+			Logger.Info(Resources.LOG_INFO_DEBUG_MODE + conf.DebugMode);
 			// IsRunning was set by the Configuration setter just above, so this starts watching
 			// only when IsRunOnStartup was saved as true.
 			if (this.IsRunning) {
@@ -402,7 +402,7 @@ namespace ETBBTReserveGUI {
 			lock (SyncObject) {
 				Stop();
 
-				Logger.Info(Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.GUI.Properties.Resources.LOG_INFO_WATCH_START);
+				Logger.Info(Resources.LOG_INFO_WATCH_START);
 
 				watcher = new FileSystemWatcher();
 				watcher.InternalBufferSize = conf.InternalBuffseSize;
@@ -464,7 +464,7 @@ namespace ETBBTReserveGUI {
 		/// 監視処理を停止
 		/// </summary>
 		private void Stop() {
-			Logger.Info(Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.GUI.Properties.Resources.LOG_INFO_WATCH_SUSPEND);
+			Logger.Info(Resources.LOG_INFO_WATCH_SUSPEND);
 			// The lock is re-entrant, so Run can call Stop while already holding it. Each watcher
 			// is disabled, disposed and nulled, so calling Stop twice is harmless.
 			lock (SyncObject) {
@@ -529,9 +529,9 @@ namespace ETBBTReserveGUI {
 					}
 					catch (Exception ex) {
 						sucess = false;
-						Logger.Error(String.Format(Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.GUI.Properties.Resources.LOG_ERROR_RETRY, cnt + 1, ex.Message));
+						Logger.Error(String.Format(Resources.LOG_ERROR_RETRY, cnt + 1, ex.Message));
 						// GUIでのメッセージ表示用(cntが進む前に組み立てる)
-						String retryMessage = String.Format(Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.GUI.Properties.Resources.MSG_RETRY, DateTime.Now, cnt + 1, ex.Message);
+						String retryMessage = String.Format(Resources.MSG_RETRY, DateTime.Now, cnt + 1, ex.Message);
 						this.BeginInvoke((MethodInvoker)(delegate() {
 							this.tsMessageLabel.Text = retryMessage;
 							this.Refresh();
@@ -550,7 +550,7 @@ namespace ETBBTReserveGUI {
 					}
 				}
 				if (sucess) {
-					Logger.Info(Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.GUI.Properties.Resources.LOG_INFO_RESERVED);
+					Logger.Info(Resources.LOG_INFO_RESERVED);
 				}
 				this.BeginInvoke((MethodInvoker)(delegate() {
 					this.NowReserving = false;
@@ -604,7 +604,7 @@ namespace ETBBTReserveGUI {
 		protected override void WndProc(ref Message m) {
 			if (m.Msg == WM_QUERYENDSESSION) {
 				// WM_QUERYENDSESSIONメッセージを受け取った
-				Logger.Warn(Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.GUI.Properties.Resources.LOG_WARN_NOW_WINDOWS_SHUTDOWNING);
+				Logger.Warn(Resources.LOG_WARN_NOW_WINDOWS_SHUTDOWNING);
 				// WndProc already runs on the UI thread. If a reservation is in progress when the
 				// session is ending, the watchers are stopped and one more reservation runs
 				// synchronously with the current settings before the message is passed on.

@@ -276,7 +276,7 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.Lib
             {
                 return ((EpgTimerProgramDataBean)o).ToString().Equals(ToString());
             }
-            else if (o is Net.SeldeVex.Multimedia.Capture.Bon.Util.RecScheduleToBTReserve.Lib.BootTimerScheduleDataBean)
+            else if (o is BootTimerScheduleDataBean)
             {
                 return false;
             }
