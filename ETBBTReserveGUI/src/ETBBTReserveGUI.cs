@@ -312,8 +312,7 @@ namespace ETBBTReserveGUI {
 			if ((currentChangedTime - prevChangedTime) > TimeSpan.FromMilliseconds(500)) {
 				// The current screen contents are captured here on the UI thread, because the pool
 				// thread in Reserve must not read controls.
-				GuiConfigurationBean conf = Configuration;
-				ReserveQueryOfThreadPool(conf);
+				ReserveQueryOfThreadPool(Configuration);
 			}
 			prevChangedTime = currentChangedTime;
 		}
@@ -411,11 +410,11 @@ namespace ETBBTReserveGUI {
 				Logger.Debug("WatchingFile : " + conf.EpgTimerProgramTxtPath);
 				// 系統の定義
 				watcher.NotifyFilter = conf.NotifyFiltersEnum;
-				Logger.Debug(((NotifyFilters)watcher.NotifyFilter).ToString());
+				Logger.Debug(watcher.NotifyFilter.ToString());
 				// 対象ファイル
 				watcher.Filter = System.IO.Path.GetFileName(conf.EpgTimerProgramTxtPath);
 				// SynchronizingObject
-				watcher.SynchronizingObject = this as ISynchronizeInvoke;
+				watcher.SynchronizingObject = this;
 				// ハンドラ接続
 				watcher.Changed += new FileSystemEventHandler(FileChanged);
 
@@ -523,8 +522,7 @@ namespace ETBBTReserveGUI {
 				// the first two throw and the third succeeds, the wait is about 1 s in total.
 				while (!sucess && cnt < 5) {
 					try {
-						BootTimerReserver reserver = BootTimerReserver.Instance;
-						reserver.ReserveSchedule(localconf);
+						BootTimerReserver.Instance.ReserveSchedule(localconf);
 						sucess = true;
 					}
 					catch (Exception ex) {
@@ -596,7 +594,7 @@ namespace ETBBTReserveGUI {
 				this.Visible = false;
 				this.WindowState = FormWindowState.Minimized;
 				this.ShowInTaskbar = false;
-				this.IsInTaskTray = true; ;
+				this.IsInTaskTray = true;
 				this.niTaskTray.Visible = true;
 				this.Hide();
 			}

@@ -51,8 +51,7 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.Lib
                             {
                                 // A malformed line throws out of Parse, so no list is returned for
                                 // the whole file.
-                                EpgTimerProgramDataBean tmpBean = new EpgTimerProgramDataBean(strTextLine);
-                                schedulList.Add(tmpBean);
+                                schedulList.Add(new EpgTimerProgramDataBean(strTextLine));
                             }
                         }
 
