@@ -233,7 +233,7 @@ namespace ETBBTReserveGUI {
 			this.niTaskTray.ContextMenuStrip = this.contextMenuStrip;
 			this.niTaskTray.Text = "EpgTimer_Bon BootTimer 連携";
 			this.niTaskTray.Click += new System.EventHandler(this.niTaskTray_Click);
-			this.niTaskTray.DoubleClick += new System.EventHandler(this.notifyIcon1_DoubleClick);
+			this.niTaskTray.DoubleClick += new System.EventHandler(this.niTaskTray_DoubleClick);
 			// 
 			// contextMenuStrip
 			// 

@@ -27,7 +27,7 @@ namespace ETBBTReserveGUI {
 		private DateTime prevChangedTime = DateTime.Now;
 		private Boolean _isintasktray;
 		private Object SyncObject = new Object();
-		private volatile Boolean nr;
+		private volatile Boolean nowReserving;
 		private FileSystemWatcher watcher;
 		private SystemTimeChangingWatcher systemTimeChangingWatcher;
 		private ProcessWatcher epgDataCapBonWatcher;
@@ -158,9 +158,9 @@ namespace ETBBTReserveGUI {
 		/// so it must only be set on the UI thread.
 		/// </summary>
 		private Boolean NowReserving {
-			get { return nr; }
+			get { return nowReserving; }
 			set {
-				nr = value;
+				nowReserving = value;
 				// These items are disabled only for the duration of a reservation; the setter does
 				// not re-enable them according to IsRunning.
 				this.btnWatchSuspend.Enabled = !value;
@@ -277,7 +277,7 @@ namespace ETBBTReserveGUI {
 		/// <summary>
 		/// タスクトレイアイコンのダブルクリック時のイベントハンドラ
 		/// </summary>
-		private void notifyIcon1_DoubleClick(Object sender, EventArgs e) {
+		private void niTaskTray_DoubleClick(Object sender, EventArgs e) {
 			// Only mouse clicks are handled; other EventArgs types are ignored, and of those only
 			// the left button restores the window.
 			if (!(e is MouseEventArgs)) return;
