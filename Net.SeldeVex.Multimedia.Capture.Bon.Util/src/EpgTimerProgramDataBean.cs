@@ -34,7 +34,7 @@ namespace Net.SeldeVex.Multimedia.Capture.Bon.Util.ETBBTReserve.Lib
             get
             {
                 // The start date and time plus the total recording time, which is in seconds.
-                return DateTime.ParseExact(No1_StrDate + " " + No2_StrStartTime, DATETIME_FORMAT, null).AddSeconds(Int32.Parse(No3_StrTotalRecTime));
+                return ((IRecScheduleBean)this).StartDateTime.AddSeconds(Int32.Parse(No3_StrTotalRecTime));
             }
         }
 
